@@ -33,7 +33,7 @@ namespace Tests {
         /// </summary>
         public string read(string expected) {
             string text = "";
-            waitFor(() => (text += Peer.ReadExisting()).Contains(expected));
+            waitFor(() => (text += Peer.BytesToRead > 0 ? Peer.ReadExisting() : "").Contains(expected));
             return text;
         }
 
