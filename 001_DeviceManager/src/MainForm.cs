@@ -129,12 +129,10 @@ namespace DeviceManager {
         /// Handles the commands from this window's connection on the UI thread
         /// </summary>
         private void commandReceived(object sender, CommandEventArgs e) {
-            if (sender != conversation.Rs232Connection) return;
+            if (sender != conversation.Rs232Connection || e.Command != ProtocolConstants.RECEIVE_HARDWARE_INFO) return;
             BeginInvoke((MethodInvoker) delegate {
-                if (e.Command == ProtocolConstants.RECEIVE_HARDWARE_INFO) {
-                    answerWatchdog.stop();
-                    logger.addLine("Hardware info: " + string.Join(" ", e.Values));
-                }
+                answerWatchdog.stop();
+                logger.addLine("Hardware info: " + string.Join(" ", e.Values));
             });
         }
     }
