@@ -56,6 +56,17 @@ namespace Tests {
                 PtyPair.waitFor(() => connection.Port.BytesToRead == 3);
                 connection.dataReceived(null, null);
                 Assert.Equal(new[] { "thi[A,B]", "rhi[]", "thi[C,D]" }, got);
+
+                // a line delimiter is kept by the clean up
+                conversation.disconnect();
+                connection = new SerialConversation("\n").Rs232Connection;
+                connection.changePort(pty.Port);
+                connection.connect();
+                pty.Peer.Write("thi E\r\n");
+                PtyPair.waitFor(() => connection.Port.BytesToRead == 7);
+                connection.dataReceived(null, null);
+                Assert.Equal("thi[E]", got[3]);
+                connection.disconnect();
             }
         }
     }

@@ -72,7 +72,7 @@ namespace HardwareCommunicatorLib.config {
         private T loadXml(T obj, string filename) {
             try {
                 try {
-                    fs = new FileStream(filename, FileMode.Open, FileAccess.ReadWrite);
+                    fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
                     var deserializer = new XmlSerializer(typeof (T));
                     obj = (T) deserializer.Deserialize(fs);
                 } catch (Exception) {}
@@ -86,6 +86,7 @@ namespace HardwareCommunicatorLib.config {
             if (fs != null) {
                 fs.Flush();
                 fs.Close();
+                this.fs = null;
             }
         }
     }

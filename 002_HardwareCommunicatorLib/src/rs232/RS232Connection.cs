@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;
-using System.Text.RegularExpressions;
 using HardwareCommunicatorLib.events;
 using HardwareCommunicatorLib.exceptions;
 
@@ -82,13 +81,13 @@ namespace HardwareCommunicatorLib.rs232 {
 
             // delimiter found?
             while (receivedData.Contains(commandDelimiter.ToString(CultureInfo.InvariantCulture))) {
-                // clean up
-                receivedData = receivedData.Replace("\n", "");
-                receivedData = receivedData.Replace("\r", "");
-                receivedData = receivedData.Replace("\t", "");
+                // clean up, keeping the characters of the delimiter
+                if (!commandDelimiter.Contains("\n")) receivedData = receivedData.Replace("\n", "");
+                if (!commandDelimiter.Contains("\r")) receivedData = receivedData.Replace("\r", "");
+                if (!commandDelimiter.Contains("\t")) receivedData = receivedData.Replace("\t", "");
 
                 // split line @ delimiter
-                string[] receivedSubstrings = Regex.Split(receivedData, commandDelimiter);
+                string[] receivedSubstrings = receivedData.Split(new[] { commandDelimiter }, StringSplitOptions.None);
 
                 // check 1st substring for command 'n' values
                 string[] cmdLine = receivedSubstrings[0].Split(' ');
@@ -97,7 +96,7 @@ namespace HardwareCommunicatorLib.rs232 {
                 vals.RemoveAt(0);
 
                 // remove substring from data
-                receivedData = receivedData.Remove(0, (receivedSubstrings[0].Length + 1));
+                receivedData = receivedData.Remove(0, (receivedSubstrings[0].Length + commandDelimiter.Length));
 
                 // notify the suscribers (IncomingSerialCommand)
                 IncomingSerialCommand.Instance.runEvent(this, cmd, vals);
