@@ -33,12 +33,12 @@ namespace TargetSystemEmulator.util {
                 return !isDecimalPoint;
             }
 
-            if ((int) K >= 48 && (int) K <= 57) {
+            if (K >= Keys.D0 && K <= Keys.D9) {
                 // numeric
                 return true;
             }
 
-            if ((int) K >= 96 && (int) K <= 105) {
+            if (K >= Keys.NumPad0 && K <= Keys.NumPad9) {
                 // numpad numeric
                 return true;
             }
