@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using HardwareCommunicatorLib.events;
@@ -80,7 +79,7 @@ namespace HardwareCommunicatorLib.rs232 {
             receivedData += Port.ReadExisting();
 
             // delimiter found?
-            while (receivedData.Contains(commandDelimiter.ToString(CultureInfo.InvariantCulture))) {
+            while (receivedData.Contains(commandDelimiter)) {
                 // clean up, keeping the characters of the delimiter
                 if (!commandDelimiter.Contains("\n")) receivedData = receivedData.Replace("\n", "");
                 if (!commandDelimiter.Contains("\r")) receivedData = receivedData.Replace("\r", "");
